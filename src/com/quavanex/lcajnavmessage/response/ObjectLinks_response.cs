@@ -1,0 +1,27 @@
+namespace com.quavanex.lcajnavmessage.response
+{
+	using com.quavanex.lcajnavmessage.xml;
+	using com.ms.vjsharp.lang;
+	using java.lang;
+	using java.util;
+
+	public class ObjectLinks_response : BaseXmlResponse
+	{
+		public ObjectLinks_response(Hashtable links)
+		{
+			_elem("ObjectLinks");
+			_elem("LinkType");
+			Enumeration keys = links.keys();
+			while (keys.hasMoreElements())
+			{
+				string puid = (string)keys.nextElement();
+				string label = (string)links.get(puid);
+				_attr_("ID", puid);
+				_attr_("Label", label);
+			}
+			elem_();
+			elem_();
+			root_();
+		}
+	}
+}

@@ -1,0 +1,120 @@
+using System;
+namespace com.quavanex.lcajnavmessage.utils
+{
+	using com.ms.vjsharp.cor;
+	using System.Runtime.CompilerServices;
+	using com.ms.vjsharp.lang;
+	using com.ms.vjsharp.util;
+	using java.io;
+	using java.lang;
+	using java.util;
+
+	public class EncodeDecodeString
+	{
+		private static string ENC;
+
+		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=8)</summary>
+		public static BitSet unencodedCharSet;
+
+		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=24)</summary>
+		public const int caseDiff = 32;
+
+		private static BufferedWriter getWriter(OutputStream @out)
+		{
+			BufferedWriter result = null;
+			try
+			{
+				result = new BufferedWriter(new OutputStreamWriter(@out, ENC));
+			}
+			catch (UnsupportedEncodingException e)
+			{
+				java.lang.System.err.println(new StringBuffer().append("EncodeDecodeString UnsupportedEncodingException ").append(((Throwable)e).getMessage()).ToString());
+				changeEncoding();
+				try
+				{
+					result = new BufferedWriter(new OutputStreamWriter(@out, ENC));
+				}
+				catch (UnsupportedEncodingException e2)
+				{
+					java.lang.System.err.println(new StringBuffer().append("EncodeDecodeString UnsupportedEncodingException ").append(((Throwable)e2).getMessage()).ToString());
+				}
+			}
+			return result;
+		}
+
+		private static void changeEncoding()
+		{
+			if (StringImpl.equals("UTF-8", ENC))
+			{
+				ENC = "UTF8";
+				try
+				{
+					StringImpl.getBytes(StringImpl.createString(""), ENC);
+					java.lang.System.err.println(new StringBuffer().append("EncodeDecodeString Use Encoding ").append(ENC).ToString());
+					return;
+				}
+				catch (UnsupportedEncodingException e)
+				{
+					java.lang.System.err.println(new StringBuffer().append("EncodeDecodeString.changeEncoding UnsupportedEncodingException ").append(((Throwable)e).getMessage()).ToString());
+				}
+			}
+			try
+			{
+				ENC = new OutputStreamWriter(java.lang.System.@out).getEncoding();
+				java.lang.System.err.println(new StringBuffer().append("EncodeDecodeString Use Encoding ").append(ENC).ToString());
+			}
+			catch (global::System.Exception e2)
+			{
+				Throwable throwable = ThrowableWrapper.wrapThrowable(e2);
+				throwable.printStackTrace();
+			}
+		}
+
+		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=25)</summary>
+		public static string getValidFilename(string filename, bool ignoreFileSeparators)
+		{
+			char[] carray = new char[StringImpl.length(filename)];
+            StringImpl.getChars(filename, 0, carray.Length, carray, 0);
+			for (int i = 0; i < carray.Length; i++)
+			{
+				switch (carray[i])
+				{
+				case '/':
+				case '\\':
+					if (!ignoreFileSeparators)
+					{
+						carray[i] = '_';
+					}
+					break;
+				case ':':
+				case '*':
+				case '?':
+				case '"':
+				case '<':
+				case '>':
+				case '|':
+					carray[i] = '_';
+					break;
+				case ' ':
+					carray[i] = '_';
+					break;
+				}
+			}
+			return StringImpl.createString(carray);
+		}
+
+		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=4227077)
+		///   @com.ms.vjsharp.cor.JavaThrownExceptions(value=1;java/lang/CloneNotSupportedException;)</summary>
+		public virtual object MemberwiseClone()
+		{
+			ObjectImpl.clone(this);
+            return base.MemberwiseClone();
+		}
+
+		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=4227073)</summary>
+		public override string ToString()
+		{
+			return ObjectImpl.jloToString(this);
+		}
+	}
+}

@@ -1,0 +1,108 @@
+namespace com.quavanex.lcajnavmessage.utils
+{
+	using com.ms.vjsharp.cor;
+	using System.Runtime.CompilerServices;
+	using com.quavanex.lcajnavmessage.xml;
+	using com.ms.vjsharp.lang;
+	using com.ms.vjsharp.util;
+	using java.io;
+	using java.lang;
+
+	public partial class XSLTransformUtils
+	{
+		public static AppletXmlNode runXSLTransform(string xslData, string xmlData)
+		{
+			AppletXmlNode result = null;
+			Reader reader = readXSLTransform(xslData, xmlData);
+			if (reader != null)
+			{
+				result = AppletXmlNode.createNode(reader);
+			}
+			return result;
+		}
+
+		public static Reader readXSLTransform(string xslData, string xmlData)
+		{
+			return readXSLTransform(new StringReader(xslData), new StringReader(xmlData));
+		}
+
+		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=9)</summary>
+		public static void main(string[] args)
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(ObjectImpl).TypeHandle);
+			string xml_file_name = null;
+			string xsl_file_name = null;
+			int i = 0;
+			while (i < args.Length)
+			{
+				string text;
+				if (StringImpl.startsWith(args[i], "-"))
+				{
+					text = StringImpl.substring(args[i++], 1);
+				}
+				else
+				{
+					text = ((xml_file_name != null) ? "XSL" : "XML");
+				}
+				string swtch = text;
+				if (StringImpl.equalsIgnoreCase(swtch, "XML"))
+				{
+					xml_file_name = args[i];
+				}
+				if (StringImpl.equalsIgnoreCase(swtch, "XSL"))
+				{
+					xsl_file_name = args[i];
+				}
+				i++;
+			}
+			if (xml_file_name == null || xsl_file_name == null)
+			{
+				java.lang.System.err.println("usage:  XSLTransformUtils -xml <xml_file_name> -xsl <xsl_file_name>");
+				Utilities.cleanupAfterMainReturns();
+				return;
+			}
+			File xmlFile = new File(xml_file_name);
+			File xslFile = new File(xsl_file_name);
+			try
+			{
+				FileReader xmlReader = new FileReader(xmlFile);
+				FileReader xslReader = new FileReader(xslFile);
+				Reader reader = readXSLTransform(xslReader, xmlReader);
+				if (reader != null)
+				{
+					int count;
+					char[] buffer = new char[1024];
+					while ((count = reader.read(buffer)) > 0)
+					{
+                        java.lang.System.@out.print(StringImpl.createString(buffer, 0, count));
+					}
+					java.lang.System.@out.println();
+					reader.close();
+				}
+			}
+			catch (FileNotFoundException)
+			{
+				java.lang.System.err.println(new StringBuffer().append("File not found: ").append((object)((xmlFile != null && xmlFile.exists()) ? xslFile : xmlFile)).ToString());
+			}
+			catch (IOException e2)
+			{
+				((Throwable)e2).printStackTrace();
+			}
+			Utilities.cleanupAfterMainReturns();
+		}
+
+		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=4227077)
+		///   @com.ms.vjsharp.cor.JavaThrownExceptions(value=1;java/lang/CloneNotSupportedException;)</summary>
+		public virtual object MemberwiseClone()
+		{
+			ObjectImpl.clone(this);
+			return base.MemberwiseClone();
+		}
+
+		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=4227073)</summary>
+		public override string ToString()
+		{
+			return ObjectImpl.jloToString(this);
+		}
+	}
+}
