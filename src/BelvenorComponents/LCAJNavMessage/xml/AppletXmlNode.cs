@@ -10,7 +10,7 @@ namespace com.quavanex.lcajnavmessage.xml
      * Attributes whose decoded value contains characters that need encoding are recorded as dirty
      * and are encoded again when the node is written out.
      */
-    public partial class AppletXmlNode
+    public partial class AppletXmlNode : java.lang.Cloneable
     {
         // internal Hashtable
         /** The attribute tag table, which always has a configuration of (attribute (String) to value (String)). */
@@ -87,6 +87,23 @@ namespace com.quavanex.lcajnavmessage.xml
             }
             catch (java.io.IOException) { }
             return node;
+        }
+
+        /** Create a node from the xml read from a reader, which is read to its end but not closed. */
+        public static AppletXmlNode createNode(java.io.Reader iReader)
+        {
+            return createNode(readAll(iReader));
+        }
+
+        /** Reads a reader to its end, without closing it. */
+        internal static string readAll(java.io.Reader iReader)
+        {
+            StringBuilder s = new StringBuilder();
+            char[] buffer = new char[1024];
+            int count;
+            while ((count = iReader.read(buffer)) > 0)
+                s.Append(buffer, 0, count);
+            return s.ToString();
         }
 
         /** Create a node from an input string of xml */
@@ -235,6 +252,18 @@ namespace com.quavanex.lcajnavmessage.xml
                 return (AppletXmlNode)(_children.elementAt(index));
             else
                 return null;
+        }
+
+        /** Returns the first child node, or null if there is none. */
+        public virtual AppletXmlNode getFirstChild()
+        {
+            return hasChildren() ? (AppletXmlNode)_children.firstElement() : null;
+        }
+
+        /** Returns the last child node, or null if there is none. */
+        public virtual AppletXmlNode getLastChild()
+        {
+            return hasChildren() ? (AppletXmlNode)_children.elementAt(_children.size() - 1) : null;
         }
 
         /** Enumerates all the children nodes. */
@@ -690,6 +719,13 @@ namespace com.quavanex.lcajnavmessage.xml
         public virtual void streamNode(java.io.Writer iWriter)
         {
             streamNode(iWriter, true, false, "");
+        }
+
+        /** Streams the node's xml, as toString(recursive, lineBreaks, margin) gives it, to a text stream and flushes it. */
+        public virtual void streamNode(java.io.Writer iWriter, bool recursive, bool lineBreaks, string margin)
+        {
+            iWriter.write(toString(recursive, lineBreaks, margin));
+            iWriter.flush();
         }
 
         /** Convert a string that has standard XML-encodable characters to an encoded string. */

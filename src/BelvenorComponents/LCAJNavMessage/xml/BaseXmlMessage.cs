@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Text;
 
 namespace com.quavanex.lcajnavmessage.xml
@@ -7,7 +8,7 @@ namespace com.quavanex.lcajnavmessage.xml
     /**
      * General root for all XML message objects.
      */
-    public abstract partial class BaseXmlMessage
+    public abstract partial class BaseXmlMessage : java.lang.Cloneable
     {
         #region Constant declarations.
         /**
@@ -192,6 +193,19 @@ namespace com.quavanex.lcajnavmessage.xml
             return m;
         }
 
+        /**
+         * Hands a message node to the handler's public method named after the node's local tag that takes
+         * one AppletXmlNode, and returns its answer (a bool as a java.lang.Boolean), or null if there is no such method.
+         */
+        private static object processCallback(AppletXmlNode iNode, object iObject)
+        {
+            MethodInfo method = iObject.GetType().GetMethod(iNode.getLocalTag(), new Type[] { typeof(AppletXmlNode) });
+            if (method == null)
+                return null;
+            object r = method.Invoke(iObject, new object[] { iNode });
+            return (r is bool) ? new java.lang.Boolean((bool)r) : r;
+        }
+
         /** Processes these requests as requests. */
         public static BaseXmlResponse processRequest(BaseXmlRequest iRequest, object iObject)
         {
@@ -201,7 +215,7 @@ namespace com.quavanex.lcajnavmessage.xml
             {
                 Object r = processCallback(iRequest.getXmlNode(i), iObject);
                 if (r != null && r is BaseXmlResponse)
-                    response._node_((AppletXmlNode)r);
+                    response._node_(((BaseXmlResponse)r).getXmlNode(0));
             }
             return response;
         }

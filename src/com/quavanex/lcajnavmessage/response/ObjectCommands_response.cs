@@ -10,16 +10,16 @@ namespace com.quavanex.lcajnavmessage.response
 		public ObjectCommands_response(Hashtable atts)
 		{
 			_elem("ObjectCommands");
-			_elem("Command");
 			Enumeration keys = atts.keys();
 			while (keys.hasMoreElements())
 			{
 				string puid = (string)keys.nextElement();
 				string label = (string)atts.get(puid);
+				_elem("Command");
 				_attr_("ID", puid);
 				_attr_("Label", label);
+				elem_();
 			}
-			elem_();
 			elem_();
 			root_();
 		}

@@ -10,16 +10,16 @@ namespace com.quavanex.lcajnavmessage.response
 		public ObjectLinks_response(Hashtable links)
 		{
 			_elem("ObjectLinks");
-			_elem("LinkType");
 			Enumeration keys = links.keys();
 			while (keys.hasMoreElements())
 			{
 				string puid = (string)keys.nextElement();
 				string label = (string)links.get(puid);
+				_elem("LinkType");
 				_attr_("ID", puid);
 				_attr_("Label", label);
+				elem_();
 			}
-			elem_();
 			elem_();
 			root_();
 		}

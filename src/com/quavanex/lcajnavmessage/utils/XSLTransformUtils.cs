@@ -7,6 +7,8 @@ namespace com.quavanex.lcajnavmessage.utils
 	using com.ms.vjsharp.util;
 	using java.io;
 	using java.lang;
+	using System.Xml;
+	using System.Xml.Xsl;
 
 	public partial class XSLTransformUtils
 	{
@@ -24,6 +26,25 @@ namespace com.quavanex.lcajnavmessage.utils
 		public static Reader readXSLTransform(string xslData, string xmlData)
 		{
 			return readXSLTransform(new StringReader(xslData), new StringReader(xmlData));
+		}
+
+		/// <summary>Transforms the xml read from one reader with the stylesheet read from another; returns a reader
+		///   over the transformed document, or null, the error printed to System.err, if either can't be read or transformed.</summary>
+		public static Reader readXSLTransform(Reader xsl, Reader xml)
+		{
+			try
+			{
+				XslCompiledTransform transform = new XslCompiledTransform();
+				transform.Load(XmlReader.Create(new global::System.IO.StringReader(AppletXmlNode.readAll(xsl))));
+				global::System.IO.StringWriter result = new global::System.IO.StringWriter();
+				transform.Transform(XmlReader.Create(new global::System.IO.StringReader(AppletXmlNode.readAll(xml))), null, result);
+				return new StringReader(result.ToString());
+			}
+			catch (global::System.Exception e)
+			{
+				ThrowableWrapper.wrapThrowable(e).printStackTrace();
+				return null;
+			}
 		}
 
 		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=9)</summary>
