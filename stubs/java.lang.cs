@@ -8,7 +8,6 @@ namespace java.lang
     /** The root of Java's exceptions. */
     public class Throwable : global::System.Exception
     {
-        public Throwable() { }
         public Throwable(string message) : base(message) { }
         public Throwable(string message, global::System.Exception cause) : base(message, cause) { }
 
@@ -20,7 +19,6 @@ namespace java.lang
 
     public class Exception : Throwable
     {
-        public Exception() { }
         public Exception(string message) : base(message) { }
     }
 
