@@ -13,10 +13,8 @@ namespace com.quavanex.lcajnavmessage.utils
 	{
 		private static string ENC;
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=8)</summary>
 		public static BitSet unencodedCharSet;
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=24)</summary>
 		public const int caseDiff = 32;
 
 		private static BufferedWriter getWriter(OutputStream @out)
@@ -70,7 +68,6 @@ namespace com.quavanex.lcajnavmessage.utils
 			}
 		}
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=25)</summary>
 		public static string getValidFilename(string filename, bool ignoreFileSeparators)
 		{
 			char[] carray = new char[StringImpl.length(filename)];
@@ -103,15 +100,13 @@ namespace com.quavanex.lcajnavmessage.utils
 			return StringImpl.createString(carray);
 		}
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=4227077)
-		///   @com.ms.vjsharp.cor.JavaThrownExceptions(value=1;java/lang/CloneNotSupportedException;)</summary>
+		/// <exception cref="java.lang.CloneNotSupportedException">the class is not Cloneable</exception>
 		public virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
             return base.MemberwiseClone();
 		}
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=4227073)</summary>
 		public override string ToString()
 		{
 			return ObjectImpl.jloToString(this);

@@ -47,7 +47,6 @@ namespace com.quavanex.lcajnavmessage.utils
 			}
 		}
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=9)</summary>
 		public static void main(string[] args)
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(ObjectImpl).TypeHandle);
@@ -112,15 +111,13 @@ namespace com.quavanex.lcajnavmessage.utils
 			Utilities.cleanupAfterMainReturns();
 		}
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=4227077)
-		///   @com.ms.vjsharp.cor.JavaThrownExceptions(value=1;java/lang/CloneNotSupportedException;)</summary>
+		/// <exception cref="java.lang.CloneNotSupportedException">the class is not Cloneable</exception>
 		public virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=4227073)</summary>
 		public override string ToString()
 		{
 			return ObjectImpl.jloToString(this);

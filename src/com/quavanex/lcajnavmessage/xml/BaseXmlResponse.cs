@@ -44,12 +44,10 @@ namespace com.quavanex.lcajnavmessage.xml
 			}
 		}
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=0)</summary>
 		public override void _body_()
 		{
 		}
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=0)</summary>
 		public virtual void _test_()
 		{
 			_root("RootElement");
@@ -80,7 +78,6 @@ namespace com.quavanex.lcajnavmessage.xml
 			}
 		}
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=9)</summary>
 		public static void main(string[] args)
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(ObjectImpl).TypeHandle);
@@ -89,11 +86,8 @@ namespace com.quavanex.lcajnavmessage.xml
 			Utilities.cleanupAfterMainReturns();
 		}
 
-		/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=32)
-		///   @com.ms.vjsharp.cor.InnerAttribute()</summary>
 		public class LoadXmlData : BaseXmlResponse
 		{
-			/// <summary>@com.ms.vjsharp.cor.JavaFlags(value=0)</summary>
 			public override void _body_()
 			{
 				_attr_("addDataToModel", "true");
