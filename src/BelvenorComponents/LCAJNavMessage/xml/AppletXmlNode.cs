@@ -82,7 +82,7 @@ namespace com.quavanex.lcajnavmessage.xml
             try
             {
                 java.io.FileReader reader = new java.io.FileReader(iFile);
-                node = createNode((java.io.Reader)reader);
+                node = createNode(reader);
                 reader.close();
             }
             catch (java.io.IOException) { }
@@ -790,7 +790,7 @@ namespace com.quavanex.lcajnavmessage.xml
                 return iString;
 
             StringBuilder s = new StringBuilder(iString.Length);
-            char[] chars = iString.ToCharArray(); ;
+            char[] chars = iString.ToCharArray();
             for (int i = 0; i < chars.Length; i++)
             {
                 if (chars[i] == '&')

@@ -6,7 +6,7 @@ namespace com.quavanex.lcajnavmessage.request
 
 	public class GetObjectList_request : BaseXmlRequest
 	{
-		public GetObjectList_request(string puid) : this(puid, (string)null)
+		public GetObjectList_request(string puid) : this(puid, null)
 		{
 		}
 

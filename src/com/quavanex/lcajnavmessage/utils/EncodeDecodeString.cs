@@ -26,7 +26,7 @@ namespace com.quavanex.lcajnavmessage.utils
 			}
 			catch (UnsupportedEncodingException e)
 			{
-				java.lang.System.err.println(new StringBuffer().append("EncodeDecodeString UnsupportedEncodingException ").append(((Throwable)e).getMessage()).ToString());
+				java.lang.System.err.println(new StringBuffer().append("EncodeDecodeString UnsupportedEncodingException ").append(e.getMessage()).ToString());
 				changeEncoding();
 				try
 				{
@@ -34,7 +34,7 @@ namespace com.quavanex.lcajnavmessage.utils
 				}
 				catch (UnsupportedEncodingException e2)
 				{
-					java.lang.System.err.println(new StringBuffer().append("EncodeDecodeString UnsupportedEncodingException ").append(((Throwable)e2).getMessage()).ToString());
+					java.lang.System.err.println(new StringBuffer().append("EncodeDecodeString UnsupportedEncodingException ").append(e2.getMessage()).ToString());
 				}
 			}
 			return result;
@@ -53,7 +53,7 @@ namespace com.quavanex.lcajnavmessage.utils
 				}
 				catch (UnsupportedEncodingException e)
 				{
-					java.lang.System.err.println(new StringBuffer().append("EncodeDecodeString.changeEncoding UnsupportedEncodingException ").append(((Throwable)e).getMessage()).ToString());
+					java.lang.System.err.println(new StringBuffer().append("EncodeDecodeString.changeEncoding UnsupportedEncodingException ").append(e.getMessage()).ToString());
 				}
 			}
 			try

@@ -55,16 +55,15 @@ namespace com.quavanex.lcajnavmessage.utils
 			int i = 0;
 			while (i < args.Length)
 			{
-				string text;
+				string swtch;
 				if (StringImpl.startsWith(args[i], "-"))
 				{
-					text = StringImpl.substring(args[i++], 1);
+					swtch = StringImpl.substring(args[i++], 1);
 				}
 				else
 				{
-					text = ((xml_file_name != null) ? "XSL" : "XML");
+					swtch = (xml_file_name != null) ? "XSL" : "XML";
 				}
-				string swtch = text;
 				if (StringImpl.equalsIgnoreCase(swtch, "XML"))
 				{
 					xml_file_name = args[i];
@@ -102,11 +101,11 @@ namespace com.quavanex.lcajnavmessage.utils
 			}
 			catch (FileNotFoundException)
 			{
-				java.lang.System.err.println(new StringBuffer().append("File not found: ").append((object)((xmlFile != null && xmlFile.exists()) ? xslFile : xmlFile)).ToString());
+				java.lang.System.err.println(new StringBuffer().append("File not found: ").append((xmlFile != null && xmlFile.exists()) ? xslFile : xmlFile).ToString());
 			}
-			catch (IOException e2)
+			catch (IOException e)
 			{
-				((Throwable)e2).printStackTrace();
+				e.printStackTrace();
 			}
 			Utilities.cleanupAfterMainReturns();
 		}

@@ -29,7 +29,7 @@ namespace com.quavanex.lcajnavmessage.xml
 
 		public BaseXmlResponse(AppletXmlNode node)
 		{
-			if (node != null && (object)node.getTag() != null)
+			if (node != null && node.getTag() != null)
 			{
 				if (StringImpl.equals(node.getTag(), RESPONSE_TAG))
 				{
