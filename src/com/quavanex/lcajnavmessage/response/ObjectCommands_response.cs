@@ -7,16 +7,16 @@ namespace com.quavanex.lcajnavmessage.response
 
 	public class ObjectCommands_response : BaseXmlResponse
 	{
-		public ObjectCommands_response(Hashtable atts)
+		public ObjectCommands_response(Hashtable commands)
 		{
 			_elem("ObjectCommands");
-			Enumeration keys = atts.keys();
+			Enumeration keys = commands.keys();
 			while (keys.hasMoreElements())
 			{
-				string puid = (string)keys.nextElement();
-				string label = (string)atts.get(puid);
+				string id = (string)keys.nextElement();
+				string label = (string)commands.get(id);
 				_elem("Command");
-				_attr_("ID", puid);
+				_attr_("ID", id);
 				_attr_("Label", label);
 				elem_();
 			}

@@ -13,10 +13,10 @@ namespace com.quavanex.lcajnavmessage.response
 			Enumeration keys = links.keys();
 			while (keys.hasMoreElements())
 			{
-				string puid = (string)keys.nextElement();
-				string label = (string)links.get(puid);
+				string id = (string)keys.nextElement();
+				string label = (string)links.get(id);
 				_elem("LinkType");
-				_attr_("ID", puid);
+				_attr_("ID", id);
 				_attr_("Label", label);
 				elem_();
 			}

@@ -115,7 +115,7 @@ namespace com.quavanex.lcajnavmessage.xml
 				elem_();
 			}
 
-			public LoadXmlData(string dummy0) : base(dummy0)
+			public LoadXmlData(string name) : base(name)
 			{
 			}
 		}
